@@ -131,7 +131,7 @@ namespace Transmute.Graphics
             for (int i = 0; i < Height; i++)
             {
                 Color color = Color.Lerp(StartColor, EndColor, (float)(i / GraphicsHelper.GetDistance(StartPoint, EndPoint)));
-                GraphicsHelper.DrawLine(0, i, Width, i, 1, color);
+                GraphicsHelper.DrawLine(0, i + 1, Width, i + 1, 1, color);
             }
 
             spriteBatch.End();
