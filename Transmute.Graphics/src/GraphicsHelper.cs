@@ -283,8 +283,6 @@ namespace Transmute.Graphics
         {
             CheckInitialization();
 
-            int xcO = xc, ycO = yc;
-            float wO = w, hO = h;
             float a = w, b = h;
             int wx = 1, wy = 1;
             int x = 0;
@@ -368,7 +366,7 @@ namespace Transmute.Graphics
                     }
                 }
                 // Outline radii grow by the thickness so the border sits outside the fill.
-                DrawEllipse(xcO, ycO, wO + borderThickness, hO + borderThickness, borderThickness, borderColor);
+                DrawEllipse(xc, yc, w + borderThickness, h + borderThickness, borderThickness, borderColor);
             }
         }
         public static void DrawFilledEllipse(int xc, int yc, float w, float h, int borderThickness, Color fillColor)
