@@ -49,7 +49,7 @@ namespace Transmute.Graphics
             // texture transparent.
             for (float i = 0; i < (float)distance; i++)
             {
-                Color color = Color.Lerp(StartColor, EndColor, (float)(i / GraphicsHelper.GetDistance(StartPoint, EndPoint)));
+                Color color = Color.Lerp(StartColor, EndColor, (float)(i / distance));
                 GraphicsHelper.DrawCircle((int)StartPoint.X, (int)StartPoint.Y, i, 2, color);
             }
 
@@ -94,7 +94,7 @@ namespace Transmute.Graphics
 
             for (float i = 0; i < (float)distance; i++)
             {
-                Color color = Color.Lerp(StartColor, EndColor, (float)(i / GraphicsHelper.GetDistance(StartPoint, EndPoint)));
+                Color color = Color.Lerp(StartColor, EndColor, (float)(i / distance));
                 GraphicsHelper.DrawRectangle((int)(StartPoint.X - i), (int)(StartPoint.Y - i), (int)(i * 2), (int)(i * 2), 1, color);
             }
 
